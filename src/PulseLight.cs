@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class PulseLight : MonoBehaviour {
+    Color _color;
+
+	void Start () {
+        Renderer rend = GetComponent<Renderer>();
+        Material mat = rend.material;
+        _color = mat.GetColor("_EmissionColor");
+    }
+	
+	void Update () {
+        Renderer rend = GetComponent<Renderer>();
+        Material mat = rend.material;
+        float color = Mathf.PingPong(Time.time, 0.9f) + 0.1f;
+        Color newcolor = _color;
+        Color finalcolor = newcolor * Mathf.LinearToGammaSpace(color);
+        mat.SetColor("_EmissionColor", finalcolor);
+    }
+}
