@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class ButtonTarget : MonoBehaviour {
+
+    public abstract void DoButtonPressAction();
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class FoodContainer : MonoBehaviour {
+
+    public float storedFood;
+    public float maxFood = 1;
+}
