@@ -1,9 +1,8 @@
-// Plain stand-in of the InControl input library, not the real one: only the types that src/InControl names; nothing calls them.
-namespace InControl
-{
-    public class BindingSource { }
+// Plain stand-in of the InControl input library: only the types that src/InControl names; nothing calls them.
+namespace InControl;
 
-    public class BindingListenOptions { }
+public class BindingSource { }
 
-    public class InputDevice { }
-}
+public class BindingListenOptions { }
+
+public class InputDevice { }

@@ -1,92 +1,90 @@
-// Plain stand-in of the Unity engine, not the real one: game objects and their hierarchy of positions.
+// Plain stand-in of the Unity engine: game objects and their hierarchy of positions.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace UnityEngine
+namespace UnityEngine;
+
+public class GameObject : Object
 {
-    public class GameObject : Object
+    internal readonly List<Component> components = new();
+    internal bool kept;
+    internal bool destroyed;
+    public string tag = "Untagged";
+    public int layer;
+    public bool activeSelf { get; private set; } = true;
+    public Transform transform { get; }
+
+    public GameObject(string name)
     {
-        internal readonly List<Component> components = new List<Component>();
-        internal bool kept;
-        internal bool destroyed;
-        public string tag = "Untagged";
-        public int layer;
-        public bool activeSelf { get; private set; } = true;
-        public Transform transform { get; }
+        this.name = name;
+        transform = AddComponent<Transform>();
+        Engine.world.Add(this);
+    }
 
-        public GameObject(string name)
+    public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+
+    public void SetActive(bool value) => activeSelf = value;
+
+    public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+
+    public Component AddComponent(Type type)
+    {
+        foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
         {
-            this.name = name;
-            transform = AddComponent<Transform>();
-            Engine.world.Add(this);
+            if (!components.Any(required.type.IsInstanceOfType)) AddComponent(required.type);
         }
+        Component component = (Component)Activator.CreateInstance(type);
+        component.gameObject = this;
+        component.name = name;
+        components.Add(component);
+        return component;
+    }
 
-        public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+    public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
 
-        public void SetActive(bool value) => activeSelf = value;
+    public T GetComponentInChildren<T>() where T : class =>
+        GetComponent<T>() ?? transform.children.Select(c => c.gameObject.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
 
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+    public static GameObject FindGameObjectWithTag(string tag) => Engine.world.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
 
-        public Component AddComponent(Type type)
+    public void SendMessage(string methodName, object value = null)
+    {
+        foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())
         {
-            foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
-            {
-                if (!components.Any(required.type.IsInstanceOfType)) AddComponent(required.type);
-            }
-            Component component = (Component)Activator.CreateInstance(type);
-            component.gameObject = this;
-            component.name = name;
-            components.Add(component);
-            return component;
+            Engine.Call(behaviour, methodName, value);
         }
+    }
+}
 
-        public T GetComponent<T>() where T : class => components.OfType<T>().FirstOrDefault();
+public class Transform : Component
+{
+    internal readonly List<Transform> children = new();
+    private Transform _parent;
+    public Vector3 localPosition;
+    public Quaternion localRotation = Quaternion.identity;
+    public Vector3 forward = Vector3.forward;
 
-        public T GetComponentInChildren<T>() where T : class =>
-            GetComponent<T>() ?? transform.children.Select(c => c.gameObject.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
-
-        public static GameObject FindGameObjectWithTag(string tag) => Engine.world.FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-
-        // The host delivers animation events this way; the engine sends trigger messages with the other collider.
-        public void SendMessage(string methodName, object value = null)
+    public Transform parent
+    {
+        get => _parent;
+        set
         {
-            foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())
-            {
-                Engine.Call(behaviour, methodName, value);
-            }
+            Vector3 world = position;
+            _parent?.children.Remove(this);
+            _parent = value;
+            _parent?.children.Add(this);
+            position = world;
         }
     }
 
-    public class Transform : Component
+    public Vector3 position
     {
-        internal readonly List<Transform> children = new List<Transform>();
-        private Transform _parent;
-        public Vector3 localPosition;
-        public Quaternion localRotation = Quaternion.identity;
-        public Vector3 forward = Vector3.forward;
-
-        public Transform parent
-        {
-            get => _parent;
-            set
-            {
-                Vector3 world = position;
-                _parent?.children.Remove(this);
-                _parent = value;
-                _parent?.children.Add(this);
-                position = world;
-            }
-        }
-
-        public Vector3 position
-        {
-            get => _parent == null ? localPosition : _parent.position + localPosition;
-            set => localPosition = _parent == null ? value : value - _parent.position;
-        }
-
-        public int childCount => children.Count;
-
-        public void LookAt(Transform target) => forward = (target.position - position).normalized;
+        get => _parent == null ? localPosition : _parent.position + localPosition;
+        set => localPosition = _parent == null ? value : value - _parent.position;
     }
+
+    public int childCount => children.Count;
+
+    public void LookAt(Transform target) => forward = (target.position - position).normalized;
 }

@@ -1,61 +1,50 @@
-// Plain stand-in of the Unity engine, not the real one: scene loading. Scenes are not written: the host registers what creates each one.
+// Plain stand-in of the Unity engine: scene loading; the host registers what creates each scene.
 using System;
 using System.Collections.Generic;
 using System.Linq;
 
-namespace UnityEngine
+namespace UnityEngine.SceneManagement;
+
+public enum LoadSceneMode { Single, Additive }
+
+public struct Scene
 {
-    public class AsyncOperation
-    {
-        public bool allowSceneActivation = true;
-        public bool isDone { get; internal set; }
-        public float progress => isDone ? 1 : 0.9f;
-    }
+    public int buildIndex { get; internal set; }
 }
 
-namespace UnityEngine.SceneManagement
+public static class SceneManager
 {
-    public enum LoadSceneMode { Single, Additive }
+    private static readonly Dictionary<int, Action> _scenes = new();
+    internal static readonly List<(AsyncOperation op, int index, LoadSceneMode mode)> pending = new();
+    private static int _active;
 
-    public struct Scene
+    public static void Register(int buildIndex, Action create) => _scenes[buildIndex] = create;
+
+    public static void LoadScene(int sceneBuildIndex) => LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
+
+    public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode)
     {
-        public int buildIndex { get; internal set; }
+        AsyncOperation op = new();
+        pending.Add((op, sceneBuildIndex, mode));
+        return op;
     }
 
-    public static class SceneManager
+    public static Scene GetActiveScene() => new Scene { buildIndex = _active };
+
+    // Loads activate in order, each once it is allowed.
+    internal static void Activate()
     {
-        private static readonly Dictionary<int, Action> _scenes = new Dictionary<int, Action>();
-        internal static readonly List<(AsyncOperation op, int index, LoadSceneMode mode)> pending = new List<(AsyncOperation, int, LoadSceneMode)>();
-        private static int _active;
-
-        public static void Register(int buildIndex, Action create) => _scenes[buildIndex] = create;
-
-        public static void LoadScene(int sceneBuildIndex) => LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
-
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode)
+        while (pending.Count > 0 && pending[0].op.allowSceneActivation)
         {
-            AsyncOperation op = new AsyncOperation();
-            pending.Add((op, sceneBuildIndex, mode));
-            return op;
-        }
-
-        public static Scene GetActiveScene() => new Scene { buildIndex = _active };
-
-        // Loads activate in order, each once it is allowed.
-        internal static void Activate()
-        {
-            while (pending.Count > 0 && pending[0].op.allowSceneActivation)
+            var (op, index, mode) = pending[0];
+            pending.RemoveAt(0);
+            if (mode == LoadSceneMode.Single)
             {
-                var (op, index, mode) = pending[0];
-                pending.RemoveAt(0);
-                if (mode == LoadSceneMode.Single)
-                {
-                    foreach (GameObject g in Engine.world.Where(g => !g.kept && g.transform.parent == null).ToList()) Engine.Remove(g);
-                    _active = index;
-                }
-                op.isDone = true;
-                _scenes[index]();
+                foreach (GameObject g in Engine.world.Where(g => !g.kept && g.transform.parent == null).ToList()) Engine.Remove(g);
+                _active = index;
             }
+            op.isDone = true;
+            _scenes[index]();
         }
     }
 }
