@@ -20,33 +20,31 @@ public static class Program {
         Input.anyKey = false;
         ShipController ship = Object.FindObjectOfType<ShipController>();
 
-        Walk(Scenes.batteryA.transform.position);
+        Walk(Scenes.batteryA);
         Interact();
-        Walk(Scenes.charger.transform.position);
+        Walk(Scenes.charger);
         Interact();
         Run(10, () => Scenes.batteryA.storedCharge >= Scenes.batteryA.maxCharge);
         Interact();
-        Walk(ship.shields.transform.position);
-        Interact();
-        Run(60, () => ship.dispenser.biscuits > 0);
-        Walk(ship.dispenser.transform.position);
-        Console.WriteLine("The dog presses the dispenser's button.");
-        ship.dispenser.DoButtonPressAction();
-
+        Handle(ship, ship.shields);
         Run(60, () => ship.alert.text.text != string.Empty);
-        Walk(Scenes.batteryB.transform.position);
+        Walk(Scenes.batteryB);
         Interact();
-        Walk(ship.helm.transform.position);
-        Interact();
-        Run(60, () => ship.dispenser.biscuits > 0);
-        Walk(ship.dispenser.transform.position);
-        Console.WriteLine("The dog presses the dispenser's button.");
-        ship.dispenser.DoButtonPressAction();
-
+        Handle(ship, ship.helm);
         Console.WriteLine("The dog lies down and leaves the next crisis be.");
         Run(600, () => SceneManager.GetActiveScene().buildIndex == 3);
         Score score = Object.FindObjectOfType<Score>();
         Console.WriteLine($"Game over: {score.death}, {score.value} treats.");
+    }
+
+    // Docks the carried battery in the system, waits for the treats and takes them from the dispenser.
+    private static void Handle(ShipController ship, Consumer system) {
+        Walk(system);
+        Interact();
+        Run(60, () => ship.dispenser.biscuits > 0);
+        Walk(ship.dispenser);
+        Console.WriteLine("The dog presses the dispenser's button.");
+        ship.dispenser.DoButtonPressAction();
     }
 
     // Steps frames until the condition holds or the time is up, printing what changed.
@@ -57,10 +55,6 @@ public static class Program {
             CompuType console = Object.FindObjectOfType<CompuType>();
             if (console != null && (!console.busy || console.text.text.EndsWith("\n"))) {
                 Show("console", console.text.text.Replace('\n', ' ').Trim());
-            }
-            VoiceQueue voice = Object.FindObjectOfType<VoiceQueue>();
-            if (voice != null) {
-                Show("voice", voice.GetComponent<AudioSource>().clip?.name ?? "none");
             }
             ShipController ship = Object.FindObjectOfType<ShipController>();
             if (ship != null) {
@@ -82,10 +76,10 @@ public static class Program {
     }
 
     // Walks the dog until its grabber, one step ahead of it, reaches the target.
-    private static void Walk(Vector3 target) {
+    private static void Walk(Component target) {
         Transform dog = Scenes.dog.transform;
         Run(20, () => {
-            Vector3 way = target - Vector3.forward - dog.position;
+            Vector3 way = target.transform.position - Vector3.forward - dog.position;
             dog.position += way.magnitude < 0.2f ? way : way.normalized * 0.2f;
             return way.magnitude < 0.01f;
         });

@@ -5,8 +5,7 @@ using UnityEngine.SceneManagement;
 public static class Scenes {
 
     public static Interaction dog;
-    public static RechargableBatteryWithMeter batteryA;
-    public static RechargableBatteryWithMeter batteryB;
+    public static RechargableBatteryWithMeter batteryA, batteryB;
     public static ElectricCharger charger;
     public static Tip tip;
 
@@ -76,21 +75,16 @@ public static class Scenes {
         ship.downtime = 10;
         ship.waittime = 2;
         ship.crisisAvertedClip = Clip("crisis averted");
-        ship.sources = new[] { Make("HullLeft", -9, 0).AddComponent<AudioSource>(), Make("HullRight", 9, 0).AddComponent<AudioSource>() };
+        ship.sources = new[] { Make("Hull", 0, 0).AddComponent<AudioSource>() };
+        AudioClip[] calm = { Clip("hum") }, noise = { Clip("crash") };
         ship.crises = new[] {
-            new Crisis { name = "Meteors", alert = Clip("siren"), message = "METEOR SHOWER AHEAD", hint = "Power the shields!",
-                handledDuration = 4, unhandledDuration = 40, soundInterval = 2, treatsOnHandled = 3, shieldsNeeded = true,
-                handledSounds = new[] { Clip("ping") }, unhandledSounds = new[] { Clip("crash") }, screenShake = 0.3f, dps = 0.01f },
-            new Crisis { name = "Envoy", alert = Clip("hail"), message = "PEACE ENVOY HAILING", hint = "Helm on, weapons off!",
-                handledDuration = 4, unhandledDuration = 40, soundInterval = 3, treatsOnHandled = 2, treatsOnUnhandled = 1, helmNeeded = true, weaponsForbidden = true,
-                handledSounds = new[] { Clip("chime") }, unhandledSounds = new[] { Clip("laser"), Clip("boom") }, screenShake = 0.2f, dps = 0.01f },
-            new Crisis { name = "Breach", alert = Clip("klaxon"), message = "HULL BREACH", hint = "Reactor power, quick!",
-                handledDuration = 5, unhandledDuration = 20, soundInterval = 2, treatsOnHandled = 5, reactorNeeded = true, neverEnds = true,
-                handledSounds = new[] { Clip("hiss") }, unhandledSounds = new[] { Clip("creak") }, screenShake = 0.5f, dps = 0.05f },
+            new Crisis { alert = Clip("siren"), message = "METEOR SHOWER AHEAD", hint = "Power the shields!", shieldsNeeded = true,
+                handledDuration = 4, unhandledDuration = 40, soundInterval = 2, treatsOnHandled = 3, handledSounds = calm, unhandledSounds = noise, screenShake = 0.3f, dps = 0.05f },
+            new Crisis { alert = Clip("hail"), message = "PEACE ENVOY HAILING", hint = "Helm on, weapons off!", helmNeeded = true, weaponsForbidden = true,
+                handledDuration = 4, unhandledDuration = 40, soundInterval = 2, treatsOnHandled = 2, handledSounds = calm, unhandledSounds = noise, screenShake = 0.2f, dps = 0.05f },
         };
         ship.damageLevels = new[] {
             new Response { voice = Clip("damaged"), message = "HULL DAMAGED", color = new Color(1, 1, 0) },
-            new Response { voice = Clip("failing"), message = "HULL FAILING", color = new Color(1, 0.5f, 0) },
             new Response { voice = Clip("lost"), message = "SHIP LOST", color = new Color(1, 0, 0) },
         };
     }
