@@ -42,10 +42,10 @@ public class VoiceQueue : MonoBehaviour {
 
     // Helper
     private void addElements(AudioClip clip, string message, Color color) {
+        message = (message == null) ? string.Empty : message.Replace(' ', '\n');
         if (!string.IsNullOrEmpty(message) && stringQueue.Contains(message)) {
             return;
         }
-        message = (message == null) ? string.Empty : message.Replace(' ', '\n');
         if (clip != null && voiceQueue.Contains(clip)) {
             return;
         }
