@@ -16,10 +16,10 @@ public class RechargableElectricContainer : ElectricContainer {
 
     public float charge(float value)
     {
-        float x = storedCharge;
+        float start = storedCharge;
         storedCharge += value;
         if (storedCharge > maxCharge){storedCharge = maxCharge;}
         else if (storedCharge < 0) { storedCharge = 0; }
-        return storedCharge - x;
+        return storedCharge - start;
     }
 }

@@ -16,10 +16,10 @@ public class SmoothFollow : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        var gotgo = GameObject.FindGameObjectWithTag("Player");
-        if (gotgo != null)
+        var player = GameObject.FindGameObjectWithTag("Player");
+        if (player != null)
         {
-            _target = gotgo.transform;
+            _target = player.transform;
         }
     }
 
