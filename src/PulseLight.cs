@@ -12,9 +12,8 @@ public class PulseLight : MonoBehaviour {
 	void Update () {
         Renderer rend = GetComponent<Renderer>();
         Material mat = rend.material;
-        float color = Mathf.PingPong(Time.time, 0.9f) + 0.1f;
-        Color newcolor = _color;
-        Color finalcolor = newcolor * Mathf.LinearToGammaSpace(color);
+        float brightness = Mathf.PingPong(Time.time, 0.9f) + 0.1f;
+        Color finalcolor = _color * Mathf.LinearToGammaSpace(brightness);
         mat.SetColor("_EmissionColor", finalcolor);
     }
 }

@@ -21,18 +21,16 @@ public class RechargableBatteryWithMeter : RechargableElectricContainer {
                 Renderer rend = bars[i].GetComponentInChildren<MeshRenderer>();
                 Material mat = rend.material;
                 mat.color = colors[numberofbars];
-                float color = Mathf.PingPong(Time.time, 0.9f) + 0.1f;
-                Color newcolor = colors[numberofbars];
-                Color finalcolor = newcolor * Mathf.LinearToGammaSpace(color);
+                float brightness = Mathf.PingPong(Time.time, 0.9f) + 0.1f;
+                Color finalcolor = colors[numberofbars] * Mathf.LinearToGammaSpace(brightness);
                 mat.SetColor("_EmissionColor", finalcolor);
             }
             if (numberofbars < 1)
             {                              
                 Renderer rend = bars[0].GetComponentInChildren<MeshRenderer>();
                 Material mat = rend.material;
-                float color = Mathf.PingPong(Time.time, 0.9f) + 0.1f;
-                Color newcolor = colors[0];
-                Color finalcolor = newcolor * Mathf.LinearToGammaSpace(color);
+                float brightness = Mathf.PingPong(Time.time, 0.9f) + 0.1f;
+                Color finalcolor = colors[0] * Mathf.LinearToGammaSpace(brightness);
                 mat.SetColor("_EmissionColor", finalcolor);
             }    
         }
