@@ -119,10 +119,9 @@ public class ShipController : MonoBehaviour {
         {
             AudioSource source = sources[UnityEngine.Random.Range(0, sources.Length)];
             AudioClip[] clips = handled ? _crisis.handledSounds : _crisis.unhandledSounds;
-            float var = clips.Length == 1 ? 1f : Random.Range(0.5f, 1.5f);
-            _soundtimer = _crisis.soundInterval * var;
-            float pitch = clips.Length == 1 ? 1f : Random.Range(0.9f, 1.1f);
-            source.pitch = pitch;
+            float variation = clips.Length == 1 ? 1f : Random.Range(0.5f, 1.5f);
+            _soundtimer = _crisis.soundInterval * variation;
+            source.pitch = clips.Length == 1 ? 1f : Random.Range(0.9f, 1.1f);
             source.clip = clips[Random.Range(0, clips.Length)];
             source.Play();
             foreach (Camera cam in Camera.allCameras)
